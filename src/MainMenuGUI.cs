@@ -106,7 +106,16 @@ public class MainMenuGUI : MonoBehaviour {
                 }
             }
         }
-        
+        if (instrucF)
+        {
+            // Tapping the panel closes it like No in the quit dialog.
+            if (GUI.Button(instructionPR, string.Empty, instructionPT))
+            {
+                soundCheck = true;
+                instrucF = false;
+                menu = true;
+            }
+        }
 
         if (quit)
         {
