@@ -62,7 +62,7 @@ public class LandingAnimation : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.tag == "Heli") {
+		if (col.gameObject.tag == "Heli" && person) {
 			flag = true;
 			person.SetActive(true);
 			cam.GetComponent<smoothFollow>().target = person.transform;
