@@ -17,8 +17,8 @@ public class GameOverGUI : MonoBehaviour {
 
 	void OnGUI()
 	{
-		wX = (float)Screen.width / native_width;
-		hY = (float)Screen.height / native_height;
+		wX = Screen.width / native_width;
+		hY = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (wX, hY, 1f));
 		if (levelComplete) {
 			GUI.Box (completeR, string.Empty, completeT);

@@ -77,8 +77,8 @@ public class LandingAnimation : MonoBehaviour {
 
 	void OnGUI()
 	{
-		wX = (float)Screen.width / native_width;
-		hY = (float)Screen.height / native_height;
+		wX = Screen.width / native_width;
+		hY = Screen.height / native_height;
 		
 		// Rects are laid out for 1280x800. For example, 1920x1080 scales by 1.5 x 1.35.
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (wX, hY, 1f));

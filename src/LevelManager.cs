@@ -207,8 +207,8 @@ public class LevelManager:MonoBehaviour
 
     void OnGUI()
     {
-        wX = (float)Screen.width / native_width;
-        hY = (float)Screen.height / native_height;
+        wX = Screen.width / native_width;
+        hY = Screen.height / native_height;
         // This uses the same 1280x800 design space as the other menus.
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(wX, hY, 1f));
         if (ins1)

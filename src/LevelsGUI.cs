@@ -68,8 +68,8 @@ public class LevelsGUI : MonoBehaviour {
 
     void OnGUI()
     {
-        wX = (float)Screen.width / native_width;
-        hY = (float)Screen.height / native_height;
+        wX = Screen.width / native_width;
+        hY = Screen.height / native_height;
         GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (wX, hY, 1f));
         GUI.Box (BackgroundR, string.Empty, BackgroundText);
 
